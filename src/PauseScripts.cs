@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class PauseScripts : MonoBehaviour {
+	
+    int pushcount=0; 
+    float[] pushtime = new float[500];
+	public static bool menuflag;
+
+	// Use this for initialization
+	void Start () {
+		menuflag = false;
+	}
+	
+	// Update is called once per frame
+	void Update() {
+
+		if (Input.GetButtonDown("Fire1")&&(!menuflag)) {
+		pushcount++;
+		// Slot 0 is never written, and the array holds 500 entries.
+		pushtime[pushcount] = Time.time;
+		// Four presses within 4 seconds freeze the game by setting timeScale to 0.
+		if ( pushcount > 3 &&(!menuflag)&& (pushtime[pushcount] - pushtime[pushcount-3]  < 4) ) {
+			Time.timeScale = 0;
+		}
+		}
+	}
+}
