@@ -60,9 +60,10 @@ public class LineMoveScript : MonoBehaviour {
 			}
         }
         
-        // Passing the window without a press also ends the game.
+        // Passing the window without a press scores 0 and also ends the game.
         if(_linePos > 9.0f)
         {
+			TargetCreateScript.PosScore = 0;
 			Destroy( gameObject );
 			TargetCreateScript.endFlag = true;
         }

@@ -28,6 +28,17 @@ public class LogCreate : MonoBehaviour
 	/// in Start.
 	/// </summary>
 	public void DrawCricleLog() {
+		Log(DrawCricle.deltatime, DrawCricle.pingvalue, DrawCricle.score);
+	}
+
+	/// <summary>
+	/// Reached through SendMessage from PingPongMove's second press, under the same header.
+	/// </summary>
+	public void PingPongLog() {
+		Log(PingPongMove.deltatime, PingPongMove.scale, PingPongMove.score);
+	}
+
+	void Log(float delta, float size, float points) {
 		var outfile = new StreamWriter(Application.dataPath + TitleSceneStart.gamestarttime + "Practice.csv",true);
 		
 	    outfile.Write(System.DateTime.Now.ToString("MM/dd HH:mm:ss.fff"));
@@ -38,12 +49,12 @@ public class LogCreate : MonoBehaviour
 	    outfile.Write(",");
 	    outfile.Write(Time.timeSinceLevelLoad.ToString("f2"));
 	    outfile.Write(",");
-	    outfile.Write(DrawCricle.deltatime.ToString("f3"));
+	    outfile.Write(delta.ToString("f3"));
         outfile.Write(",");
 
-	    outfile.Write(DrawCricle.pingvalue.ToString("f3"));
+	    outfile.Write(size.ToString("f3"));
         outfile.Write(",");	    
-        outfile.Write(DrawCricle.score.ToString("f3"));
+        outfile.Write(points.ToString("f3"));
         // The trailing comma leaves an empty last column on each row.
         outfile.WriteLine(",");
         outfile.Flush();

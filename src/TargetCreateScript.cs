@@ -26,7 +26,7 @@ public class TargetCreateScript : MonoBehaviour {
 	CreateTarget();
 	if ( titlescript.Log ) {
 			var outfile = new StreamWriter(Application.dataPath + TitleSceneStart.gamestarttime + "Practice.csv",true);
-		    outfile.WriteLine(System.DateTime.Now.ToString("yyyy/MM/dd,HH:mm:ss") + "\nDate,SceneName,Time,SceneTime,DeltaTime,Count,lineMoveVal,Score,linePos");
+		    outfile.WriteLine(System.DateTime.Now.ToString("yyyy/MM/dd,HH:mm:ss") + "\nDate,SceneName,Time,SceneTime,Count,lineMoveVal,Score,linePos");
 		    outfile.Flush();
 		    outfile.Close();
 			}

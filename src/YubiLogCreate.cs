@@ -39,8 +39,8 @@ public class YubiLogCreate : MonoBehaviour
 	    outfile.Write(",");
 	    outfile.Write(YubiMove.ypos.ToString("f3"));
 	    outfile.Write(",");
-	    // fingerPos 0 is written as 100 and fingerPos 200 as 200.
-	    outfile.Write(((YubiMove.fingerPos+200.0f)/2).ToString("f3"));
+	    // fingerPos 0 is written as 50 and fingerPos 200 as 100.
+	    outfile.Write(((YubiMove.fingerPos+200.0f)/4).ToString("f3"));
 	    outfile.Write(",");
 	    // ypos 0 is written as 50 and ypos 200 as 100.
 	    outfile.Write(((YubiMove.ypos+200.0f)/4).ToString("f3"));
