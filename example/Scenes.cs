@@ -54,8 +54,9 @@ public static class Scenes {
 	static void Scale() {
 		var scale = Make("ScaleObject", typeof(PingPongMove), typeof(AudioSource), typeof(LogCreate), typeof(CircleExpand), typeof(MeshFilter));
 		scale.GetComponent<MeshFilter>().mesh.colors = new Color[24];
-		scale.GetComponent<PingPongMove>().percenttext = Text("PercentText");
-		scale.GetComponent<PingPongMove>().scoretext = Text("ScoreText");
+		var move = scale.GetComponent<PingPongMove>();
+		move.percenttext = Text("PercentText");
+		move.scoretext = Text("ScoreText");
 		Switches();
 	}
 

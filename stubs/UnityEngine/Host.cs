@@ -33,6 +33,7 @@ namespace UnityEngine {
 
 		// One frame of 0.02 s times timeScale, with what is down and up in it.
 		public static void Frame(string down = null, string up = null) {
+			var running = !quit;
 			Input.down = down;
 			Input.up = up;
 			Time.deltaTime = 0.02f * Time.timeScale;
@@ -49,7 +50,7 @@ namespace UnityEngine {
 			CallAll("Update");
 			foreach (var obj in destroyed) obj.Gone();
 			destroyed.Clear();
-			if (quit) CallAll("OnApplicationQuit");
+			if (running && quit) CallAll("OnApplicationQuit");
 			if (load >= 0) {
 				Load(load);
 				load = -1;
