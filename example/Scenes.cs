@@ -53,7 +53,7 @@ public static class Scenes {
 
 	static void Scale() {
 		var scale = Make("ScaleObject", typeof(PingPongMove), typeof(AudioSource), typeof(LogCreate), typeof(CircleExpand), typeof(MeshFilter));
-		scale.GetComponent<MeshFilter>().mesh.colors = new Color[24];
+		scale.GetComponent<MeshFilter>().mesh.vertexCount = 24;
 		var move = scale.GetComponent<PingPongMove>();
 		move.percenttext = Text("PercentText");
 		move.scoretext = Text("ScoreText");

@@ -7,11 +7,10 @@ public class CircleExpand : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		var mesh = GetComponent<MeshFilter>().mesh; 
-		var colors = mesh.colors; 
+		var colors = new Color[mesh.vertexCount]; 
 		
-		// Tints every vertex with one color; a mesh with no vertex colors gets an empty array
-		// back.
-		for ( var i = 0; i < mesh.colors.Length; i++ ) 
+		// Tints every vertex with one color, also on a mesh with no vertex colors yet.
+		for ( var i = 0; i < colors.Length; i++ ) 
 		    colors[i] = color; 
 		
 		mesh.colors = colors;

@@ -16,10 +16,10 @@ public class PauseScripts : MonoBehaviour {
 
 		if (Input.GetButtonDown("Fire1")&&(!menuflag)) {
 		pushcount++;
-		// Slot 0 is never written, and the array holds 500 entries.
-		pushtime[pushcount] = Time.time;
+		// The array holds 500 entries and is used round, so press 500 goes back to slot 0.
+		pushtime[pushcount % 500] = Time.time;
 		// Four presses within 4 seconds freeze the game by setting timeScale to 0.
-		if ( pushcount > 3 &&(!menuflag)&& (pushtime[pushcount] - pushtime[pushcount-3]  < 4) ) {
+		if ( pushcount > 3 &&(!menuflag)&& (pushtime[pushcount % 500] - pushtime[(pushcount-3) % 500]  < 4) ) {
 			Time.timeScale = 0;
 		}
 		}

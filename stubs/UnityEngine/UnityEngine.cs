@@ -107,6 +107,7 @@ namespace UnityEngine {
 
 	public class Mesh : Object {
 		public Color[] colors = new Color[0];
+		public int vertexCount;
 	}
 
 	public class MeshFilter : Component {
