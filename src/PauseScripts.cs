@@ -17,9 +17,9 @@ public class PauseScripts : MonoBehaviour {
 		if (Input.GetButtonDown("Fire1")&&(!menuflag)) {
 		pushcount++;
 		// The array holds 500 entries and is used round, so press 500 goes back to slot 0.
-		pushtime[pushcount % 500] = Time.time;
+		pushtime[pushcount % pushtime.Length] = Time.time;
 		// Four presses within 4 seconds freeze the game by setting timeScale to 0.
-		if ( pushcount > 3 &&(!menuflag)&& (pushtime[pushcount % 500] - pushtime[(pushcount-3) % 500]  < 4) ) {
+		if ( pushcount > 3 &&(!menuflag)&& (pushtime[pushcount % pushtime.Length] - pushtime[(pushcount-3) % pushtime.Length]  < 4) ) {
 			Time.timeScale = 0;
 		}
 		}
