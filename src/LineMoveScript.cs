@@ -14,8 +14,7 @@ public class LineMoveScript : MonoBehaviour {
 	float tatsujinScore(float line) {
 		// Scores 50 per unit of offset. With TargetPos 7, _linePos 6 or 8 costs 50, and the window
 		// edges 5 or 9 cost 100.
-		var score = Mathf.Abs(TargetPos - line) * (50.0f);
-		return score;
+		return Mathf.Abs(TargetPos - line) * 50.0f;
 	}
 
     void Start()
