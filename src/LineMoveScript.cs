@@ -21,7 +21,7 @@ public class LineMoveScript : MonoBehaviour {
     {
     	// The target sits at x = CirclesPos - _linePos and the player at x = -playerPos, so the
     	// centres meet at _linePos = 5 + 2 = 7.
-    	TargetPos = PlayerCircle.playerPos + 5;
+    	TargetPos = PlayerCircle.playerPos + TargetCreateScript.CirclesPos;
         _lineRenderer = GetComponent<LineRenderer>();
         _lineRenderer.SetVertexCount(47);
         _linePos = 0.0f;
