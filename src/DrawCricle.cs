@@ -100,13 +100,6 @@ public class DrawCricle : MonoBehaviour {
         m_draw2D.SetLineWidth(0.0f);
         m_draw2D.SetLineDot(0.0f);
       
-        Vector3[] trianglePosition = new Vector3[5];
-        trianglePosition[0] = new Vector3( 10f, 10f, 0.0f);
-        trianglePosition[1] = new Vector3(20f, 80f, 0.0f);
-        trianglePosition[2] = new Vector3(70f, 50f, 0.0f);
-        trianglePosition[3] = new Vector3(50f, 20f, 0.0f);
-        trianglePosition[4] = new Vector3(10f, 10f, 0.0f);
-   
         m_draw2D.SetLineWidth(2.0f);
         m_draw2D.SetLineDot(4.0f);
         Vector3 vWindowPoint = new Vector3( Screen.width/2, Screen.height/2, 0.0f);
